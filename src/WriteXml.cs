@@ -33,6 +33,7 @@ namespace TCP软件更新客户端
             catch (Exception e)
             {
                 string b=e.ToString();
+                throw;
             }
         }
     }
