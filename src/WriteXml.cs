@@ -13,28 +13,20 @@ namespace TCP软件更新客户端
         /// </summary>
         public void WriteXmlFunction(ArrayList num, ArrayList nam)
         {
-            try
+            CyvimexUpdata.XmlResolver = null;
+            CyvimexUpdata.Load("piikeeupdate.xml");
+            // Relies on the i-th SoftCode and the i-th Version belonging to the same product.
+            for (int i = 0; i < CyvimexUpdata.GetElementsByTagName("Version").Count; i++)
             {
-                CyvimexUpdata.XmlResolver = null;
-                CyvimexUpdata.Load("piikeeupdate.xml");
-                // Relies on the i-th SoftCode and the i-th Version belonging to the same product.
-                for (int i = 0; i < CyvimexUpdata.GetElementsByTagName("Version").Count; i++)
+                for (int j = 0; j < nam.Count; j++)
                 {
-                    for (int j = 0; j < nam.Count; j++)
+                    if (CyvimexUpdata.GetElementsByTagName("SoftCode")[i].InnerText == nam[j].ToString().Split('.')[0])
                     {
-                        if (CyvimexUpdata.GetElementsByTagName("SoftCode")[i].InnerText == nam[j].ToString().Split('.')[0])
-                        {
-                            CyvimexUpdata.GetElementsByTagName("Version")[i].InnerText = num[j].ToString();
-                        }
+                        CyvimexUpdata.GetElementsByTagName("Version")[i].InnerText = num[j].ToString();
                     }
                 }
-                CyvimexUpdata.Save("piikeeupdate.xml");
             }
-            catch (Exception e)
-            {
-                string b=e.ToString();
-                throw;
-            }
+            CyvimexUpdata.Save("piikeeupdate.xml");
         }
     }
 }
