@@ -20,8 +20,7 @@ namespace TCP软件更新客户端
             {
                 if (reader.NodeType == XmlNodeType.Text)
                 {
-                    String a = reader.Value.Replace("\r", "").Replace("\n", "").Replace(" ", "");
-                    READ = READ + a + "|";
+                    READ = READ + reader.Value.Replace("\r", "").Replace("\n", "").Replace(" ", "") + "|";
                 }
             }
             // Drops every trailing separator, including ones left by text that became empty.
