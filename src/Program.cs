@@ -25,7 +25,7 @@ namespace TCP软件更新客户端
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show("程序已经启动，请勿重复启动!", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                MessageBox.Show("程序已经启动，请勿重复启动!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
     }

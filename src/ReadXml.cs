@@ -5,15 +5,15 @@ namespace TCP软件更新客户端
 {
     class ReadXml
     {
-        System.Xml.XmlDocument CyvimexUpdata = new XmlDocument();
+        XmlDocument CyvimexUpdata = new XmlDocument();
         /// <summary>
-        /// Joins every text node with '|', after removing carriage returns, newlines and spaces; "
-        /// 1.0 " and "A" give "1.0|A".
+        /// Joins every text node with '|', after removing carriage returns, newlines and spaces;
+        /// " 1.0 " and "A" give "1.0|A".
         /// </summary>
         public String ReadXmlFunction()
         {
             String READ = "";
-            System.Xml.XmlNodeReader reader = new XmlNodeReader(CyvimexUpdata);
+            XmlNodeReader reader = new XmlNodeReader(CyvimexUpdata);
             CyvimexUpdata.XmlResolver = null;
             CyvimexUpdata.Load("piikeeupdate.xml");
             while (reader.Read())
